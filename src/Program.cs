@@ -24,6 +24,7 @@ namespace RestoreGpsSettingIcon
                     theKey.DeleteValue("Redirect");
                     foundit = true;
                 }
+                theKey.Close();
             }
             if (foundit)
             {
